@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
+using JalvoTia;
 using Xunit;
 
 namespace AxJalvoTia.Tests;
@@ -13,6 +16,13 @@ public class AxBellalioMonitorTests
 			this.CreateSink();
 			this.DetachSink();
 		}
+	}
+
+	private static AxBellalioMonitor Attached()
+	{
+		var monitor = new AxBellalioMonitor();
+		new BellalioMonitor().Attach(monitor, new AxBellalioMonitorEventMulticaster(monitor));
+		return monitor;
 	}
 
 	[Fact]
@@ -37,5 +47,52 @@ public class AxBellalioMonitorTests
 	public void SinkSwallowsTheConnectionPointsFailure()
 	{
 		new SinkMonitor().ConnectAndDisconnect();
+	}
+
+	[Fact]
+	public void StartAndStopReturnTheControlsAnswersAndRaiseItsStates()
+	{
+		var monitor = Attached();
+		var heard = new List<short>();
+		_DBellalioMonitorEvents_DevMoniterStateEventHandler handler = (sender, e) =>
+		{
+			Assert.Same(monitor, sender);
+			heard.Add(e.iState);
+		};
+		monitor.DevMoniterState += handler;
+		Assert.False(monitor.StartMonitor("", ""));
+		Assert.True(monitor.StartMonitor("127.0.0.1", ""));
+		Assert.True(monitor.StopMonitor());
+		monitor.DevMoniterState -= handler;
+		Assert.True(monitor.StartMonitor("127.0.0.1", ""));
+		Assert.Equal(new short[] { 1, 0 }, heard);
+	}
+
+	[Fact]
+	public void DeleteLogFileHandsTheDayRangeThrough()
+	{
+		var monitor = Attached();
+		monitor.StartMonitor("127.0.0.1", "");
+		monitor.StopMonitor();
+		Assert.Equal(0, monitor.DeleteLogFile(1));
+		Assert.Equal(2, monitor.DeleteLogFile(0));
+	}
+
+	[Fact]
+	public void ShowAboutBoxReachesTheControl()
+	{
+		var monitor = Attached();
+		var output = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(output);
+		try
+		{
+			monitor.ShowAboutBox();
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		Assert.Contains("BellalioMonitor stand-in", output.ToString());
 	}
 }
