@@ -18,8 +18,7 @@ public class AxBellalioMonitorEventMulticaster : _DBellalioMonitorEvents
 
 	public virtual void DevMoniterState(short iState)
 	{
-		_DBellalioMonitorEvents_DevMoniterStateEvent e = new _DBellalioMonitorEvents_DevMoniterStateEvent(iState);
 		// Sender is the wrapper, not the COM object, so handlers see the form control.
-		parent.RaiseOnDevMoniterState(parent, e);
+		parent.RaiseOnDevMoniterState(parent, new _DBellalioMonitorEvents_DevMoniterStateEvent(iState));
 	}
 }
